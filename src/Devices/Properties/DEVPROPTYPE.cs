@@ -1,0 +1,7 @@
+namespace Windows.Win32.Devices.Properties
+{
+    internal enum DEVPROPTYPE : uint
+    {
+        DEVPROP_TYPE_STRING = 0x00000012U,
+    }
+}

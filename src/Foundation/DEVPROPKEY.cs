@@ -1,0 +1,10 @@
+using System;
+
+namespace Windows.Win32.Foundation
+{
+    internal struct DEVPROPKEY
+    {
+        internal Guid fmtid;
+        internal uint pid;
+    }
+}

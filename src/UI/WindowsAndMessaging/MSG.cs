@@ -1,0 +1,15 @@
+using Windows.Win32.Foundation;
+
+namespace Windows.Win32.UI.WindowsAndMessaging
+{
+    internal struct MSG
+    {
+        internal HWND hwnd;
+        internal uint message;
+        internal WPARAM wParam;
+        internal LPARAM lParam;
+        internal uint time;
+        internal POINT pt;
+        internal uint lPrivate;
+    }
+}
