@@ -5,6 +5,5 @@ namespace Windows.Win32.Storage.FileSystem
     [Flags]
     internal enum FILE_FLAGS_AND_ATTRIBUTES : uint
     {
-        FILE_FLAG_OVERLAPPED = 0x40000000U,
     }
 }

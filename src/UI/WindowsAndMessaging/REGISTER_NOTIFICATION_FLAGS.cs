@@ -6,6 +6,5 @@ namespace Windows.Win32.UI.WindowsAndMessaging
     internal enum REGISTER_NOTIFICATION_FLAGS : uint
     {
         DEVICE_NOTIFY_WINDOW_HANDLE = 0x00000000U,
-        DEVICE_NOTIFY_ALL_INTERFACE_CLASSES = 0x00000004U,
     }
 }
