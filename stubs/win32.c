@@ -119,6 +119,17 @@ static struct object *find(void *handle, enum kind kind)
     return i < object_count && objects[i]->kind == kind ? objects[i] : NULL;
 }
 
+/* Ends a handle of that kind; NULL when there is none. */
+static struct object *end_handle(void *handle, enum kind kind)
+{
+    pthread_mutex_lock(&lock);
+    struct object *o = find(handle, kind);
+    if (o)
+        o->kind = ENDED;
+    pthread_mutex_unlock(&lock);
+    return o;
+}
+
 /* ---- Values by name or key, for registry keys and device properties ---- */
 
 struct value {
@@ -432,14 +443,7 @@ void *OpenServiceW(void *manager_handle, const WCHAR *name, DWORD access)
 
 BOOL CloseServiceHandle(void *handle)
 {
-    pthread_mutex_lock(&lock);
-    struct object *o = find(handle, MANAGER);
-    if (!o)
-        o = find(handle, SERVICE);
-    if (o)
-        o->kind = ENDED;
-    pthread_mutex_unlock(&lock);
-    if (!o)
+    if (!end_handle(handle, MANAGER) && !end_handle(handle, SERVICE))
         FAIL(6, 0);
     return 1;
 }
@@ -537,12 +541,7 @@ DWORD RegDeleteValueW(void *handle, const WCHAR *name)
 
 DWORD RegCloseKey(void *handle)
 {
-    pthread_mutex_lock(&lock);
-    struct object *o = find(handle, KEY);
-    if (o)
-        o->kind = ENDED;
-    pthread_mutex_unlock(&lock);
-    return o ? 0 : 6;
+    return end_handle(handle, KEY) ? 0 : 6;
 }
 
 /* ---- Device nodes ---- */
@@ -841,15 +840,12 @@ void *CreateFileW(const WCHAR *path, DWORD access, DWORD share, void *security, 
 
 BOOL CloseHandle(void *handle)
 {
-    pthread_mutex_lock(&lock);
-    struct object *o = find(handle, FILE_);
-    if (o) {
-        o->node->opened--;
-        o->kind = ENDED;
-    }
-    pthread_mutex_unlock(&lock);
+    struct object *o = end_handle(handle, FILE_);
     if (!o)
         FAIL(6, 0);
+    pthread_mutex_lock(&lock);
+    o->node->opened--;
+    pthread_mutex_unlock(&lock);
     return 1;
 }
 
@@ -1068,12 +1064,7 @@ void *RegisterDeviceNotificationW(void *recipient, const struct broadcast_interf
 
 BOOL UnregisterDeviceNotification(void *handle)
 {
-    pthread_mutex_lock(&lock);
-    struct object *o = find(handle, NOTIFY);
-    if (o)
-        o->kind = ENDED;
-    pthread_mutex_unlock(&lock);
-    if (!o)
+    if (!end_handle(handle, NOTIFY))
         FAIL(6, 0);
     return 1;
 }
