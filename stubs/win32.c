@@ -306,6 +306,14 @@ static void set_state(struct node *n, int removed, int disabled)
         notify(n, before ? DBT_DEVICEREMOVECOMPLETE : DBT_DEVICEARRIVAL);
 }
 
+/* Removes, or brings back, the node ancestor and every node beneath it. */
+static void set_subtree_removed(DWORD ancestor, int removed)
+{
+    for (int i = 0; i < NODE_COUNT; i++)
+        if (under(&nodes[i], ancestor))
+            set_state(&nodes[i], removed, nodes[i].disabled);
+}
+
 /* ---- Error text ---- */
 
 static const struct { DWORD code; const char *text; } texts[] = {
@@ -745,9 +753,7 @@ CONFIGRET CM_Query_And_Remove_SubTreeW(DWORD ancestor, int *veto_type, WCHAR *ve
         if (veto_name)
             put(veto_name, open->id, name_length);
     } else {
-        for (int i = 0; i < NODE_COUNT; i++)
-            if (under(&nodes[i], ancestor))
-                set_state(&nodes[i], 1, nodes[i].disabled);
+        set_subtree_removed(ancestor, 1);
     }
     pthread_mutex_unlock(&lock);
     return open ? CR_REMOVE_VETOED : CR_SUCCESS;
@@ -866,12 +872,8 @@ BOOL DeviceIoControl(void *handle, DWORD code, void *in, DWORD in_size, void *ou
     if (!error && !port)
         error = 87;
     if (!error) {
-        for (int i = 0; i < NODE_COUNT; i++)
-            if (under(&nodes[i], devinst(port)))
-                set_state(&nodes[i], 1, nodes[i].disabled);
-        for (int i = 0; i < NODE_COUNT; i++)
-            if (under(&nodes[i], devinst(port)))
-                set_state(&nodes[i], 0, nodes[i].disabled);
+        set_subtree_removed(devinst(port), 1);
+        set_subtree_removed(devinst(port), 0);
         ((DWORD *)out)[0] = ((DWORD *)in)[0];
         ((DWORD *)out)[1] = 0;
         if (returned)
